@@ -1,0 +1,11 @@
+-- Stand-in of the "Aws" SQL Server database: the tables that ScrDatabase reads, with a few rows.
+CREATE TABLE Table_Hist (Tag_Name VARCHAR(50), Tag_Value DOUBLE PRECISION, Tag_TS TIMESTAMP);
+INSERT INTO Table_Hist VALUES
+ ('VT_FLOAT[16]', 7.5, TIMESTAMP '2026-12-01 08:00:00'),
+ ('VT_FLOAT[17]', 12.25, TIMESTAMP '2026-12-01 08:00:01'),
+ ('VT_FLOAT[18]', -3, TIMESTAMP '2026-12-01 08:00:02'),
+ ('VT_FLOAT[16]', 8, TIMESTAMP '2026-12-01 08:01:00');
+CREATE TABLE Table_Online (Tag_Name VARCHAR(50), Tag_Value DOUBLE PRECISION, Tag_TS TIMESTAMP);
+INSERT INTO Table_Online VALUES
+ ('VT_FLOAT[20]', 21.5, TIMESTAMP '2026-12-01 09:00:00'),
+ ('VT_BOOL[0]', 1, TIMESTAMP '2026-12-01 09:00:00');
