@@ -62,13 +62,13 @@ namespace Kernel.Logic
                     bound[control] = func;
                 var mouseUp = (string)element.Attribute("MouseUp");
                 if (mouseUp != null)
-                    control.MouseUp += (sender, e) => Handle(mouseUp, control);
+                    control.MouseUp += (sender, e) => RunHandler(mouseUp, control);
                 AddObjects(element, control.Controls);
             }
         }
 
         /// <summary>Calls a handler: its failure is written to the log (standard error), and the screen goes on.</summary>
-        void Handle(string handler, Control sender)
+        void RunHandler(string handler, Control sender)
         {
             try
             {
