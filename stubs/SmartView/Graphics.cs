@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using Kernel;
-using Graphics.Objects;
 using PHIFunctionLibrary.Libs;
 
 namespace Graphics

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Globalization;
 using Graphics;
-using Kernel;
 
 namespace Kernel
 {
