@@ -15,7 +15,6 @@ namespace Kernel.Logic
     public class Viewer : Form, IGWindow, IGDocumentWrapper, ILogicalUnit
     {
         public readonly IDocumentLogic Logic;
-        readonly Dictionary<string, Control> objects = new Dictionary<string, Control>();
         readonly Dictionary<Control, string> bound = new Dictionary<Control, string>();
 
         /// <summary>Sets the tags given as NAME=VALUE, then opens the document (a path below the program's folder) for the logic.</summary>
@@ -55,7 +54,6 @@ namespace Kernel.Logic
                 var control = (Control)Activator.CreateInstance(Type.GetType("Graphics.Objects.ScriptObjects." + element.Name + "Object", true));
                 control.Name = (string)element.Attribute("Name");
                 control.Text = (string)element.Attribute("Text") ?? "";
-                objects[control.Name] = control;
                 into.Add(control);
                 var func = (string)element.Attribute("Func");
                 if (func != null)
@@ -100,7 +98,7 @@ namespace Kernel.Logic
         }
 
         public IGWindow getWindow() { return this; }
-        public object getScriptGraphicObjectByName(string name) { return objects[name]; }
+        public object getScriptGraphicObjectByName(string name) { return Controls.Find(name, true)[0]; }
 
         double IGWindow.Width { get { return Width; } set { Width = (int)value; } }
         double IGWindow.Height { get { return Height; } set { Height = (int)value; } }
