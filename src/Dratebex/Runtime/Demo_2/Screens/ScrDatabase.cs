@@ -343,19 +343,15 @@ var conn = "Dsn=Aws;uid=admin;pwd=<password>";
  var sql = "SELECT TOP (" + top +
              ") [Tag_Name],[Tag_Value],[Tag_TS] from Table_Hist";
 
- List<List<string>> result = new List<List<string>>();
-
- result = SVDBConnection.Select(conn, sql);
+ List<List<string>> result = SVDBConnection.Select(conn, sql);
 
  int i = result.Count;
  int j = result[0].Count;
  DateTime t;
 
- int o = result[0].Count;
- SVEvent.Send(o + " Column");
+ SVEvent.Send(result[0].Count + " Column");
 
- int u = result.Count;
- SVEvent.Send(u + " Lines");
+ SVEvent.Send(result.Count + " Lines");
  
                 while (i != 0)
  {
@@ -372,8 +368,7 @@ var conn = "Dsn=Aws;uid=admin;pwd=<password>";
    }
   }   
  }
- int c = result[0].Count;
- SVEvent.Send(c + " Column");
+ SVEvent.Send(result[0].Count + " Column");
  SVEvent.Send(result.Count + " Lines");    
  SVEvent.Send("AWS DataBase","Table_Hist ok  :)");
 
@@ -386,19 +381,15 @@ var conn = "Dsn=Aws;uid=admin;pwd=<password>";
 var conn = "Dsn=Aws;uid=admin;pwd=<password>";
  var sql = "SELECT *  from Table_Online";
 
- List<List<string>> result = new List<List<string>>();
-
- result = SVDBConnection.Select(conn, sql);
+ List<List<string>> result = SVDBConnection.Select(conn, sql);
 
  int i = result.Count;
  int j = result[0].Count;
  DateTime t;
 
- int o = result[0].Count;
- SVEvent.Send(o + " Column");
+ SVEvent.Send(result[0].Count + " Column");
 
- int u = result.Count;
- SVEvent.Send(u + " Lines");
+ SVEvent.Send(result.Count + " Lines");
  
                 while (i != 0)
  {
@@ -415,8 +406,7 @@ var conn = "Dsn=Aws;uid=admin;pwd=<password>";
    }
   }   
  }
- int c = result[0].Count;
- SVEvent.Send(c + " Column");
+ SVEvent.Send(result[0].Count + " Column");
  SVEvent.Send(result.Count + " Lines");    
  SVEvent.Send("AWS DataBase","Table_Online ok  :)");
         }
